@@ -104,10 +104,10 @@ public static class PlayerPrefsToFile
 
 			reader.Close();
 
-			//Determines if the key already exists in the save data.  Contains does some funky thigns(case sensitivity) 
-			//as a result of how we use '|' as a marker; ("Energy" will need to be matched to at least a "Energy|" entry
-			//but won't match with "Energy " (note the spcae) which will match with ("energyRegenRate|" for example).
-			if(data.Contains(key))
+			//Determines if the key already exists in the save data.  data.Contains(key) would also match a longer key
+			//("Score" inside "HighScore|"), so CheckKey() is used: it matches only a line's whole key, the part before
+			//the '|' marker (see CustomStringContains()).
+			if(PlayerPrefsToFile.CheckKey(key, FileName))
 			{
 				//if it contains the key, loop through lines and set appropriately
 				string[] lines = data.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
@@ -218,7 +218,7 @@ public static class PlayerPrefsToFile
 			reader.Close();
 
 			//Look at SetInt()'s notes on use of Contains().
-			if(data.Contains(key))
+			if(PlayerPrefsToFile.CheckKey(key, FileName))
 			{
 				//if it contains the key, loop through lines and set appropriately
 				string[] lines = data.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
@@ -284,7 +284,7 @@ public static class PlayerPrefsToFile
 					{
 						var indexOf = lines[i].IndexOf(key);
 						var startIndex = indexOf + key.Length + 1;
-						var val = lines[i].Substring(startIndex, lines[i].Length - key.Length - 1);
+						var val = lines[i].Substring(startIndex + 1);
 						return val;
 					}
 				}
@@ -325,7 +325,7 @@ public static class PlayerPrefsToFile
 			reader.Close();
 
 			//Look at SetInt()'s notes on use of Contains().
-			if(data.Contains(key))
+			if(PlayerPrefsToFile.CheckKey(key, FileName))
 			{
 				//if it contains the key, loop through lines and set appropriately
 				string[] lines = data.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
@@ -440,7 +440,7 @@ public static class PlayerPrefsToFile
 			reader.Close();
 
 			//Look at SetInt()'s notes on use of Contains().
-			if(data.Contains(key))
+			if(PlayerPrefsToFile.CheckKey(key, FileName))
 			{
 				//if it contains the key, loop through lines and set appropriately
 				string[] lines = data.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
@@ -492,8 +492,8 @@ public static class PlayerPrefsToFile
 
 		var value = new Vector2
 		{
-			x = PlayerPrefsToFile.GetFloat(xKey, 0, FileName),
-			y = PlayerPrefsToFile.GetFloat(yKey, 0, FileName)
+			x = PlayerPrefsToFile.GetFloat(xKey, default_value.x, FileName),
+			y = PlayerPrefsToFile.GetFloat(yKey, default_value.y, FileName)
 		};
 
 		return value;
@@ -529,9 +529,9 @@ public static class PlayerPrefsToFile
 
 		var value = new Vector3
 		{
-			x = PlayerPrefsToFile.GetFloat(xKey, 0, FileName),
-			y = PlayerPrefsToFile.GetFloat(yKey, 0, FileName),
-			z = PlayerPrefsToFile.GetFloat(zKey, 0, FileName)
+			x = PlayerPrefsToFile.GetFloat(xKey, default_value.x, FileName),
+			y = PlayerPrefsToFile.GetFloat(yKey, default_value.y, FileName),
+			z = PlayerPrefsToFile.GetFloat(zKey, default_value.z, FileName)
 		};
 
 		return value;
@@ -540,15 +540,15 @@ public static class PlayerPrefsToFile
 	/// Sets the Vector3 value with the given key to the given Vector3 value.  If the key doesn't
 	/// exist within the save file a new value will be created.
 	/// </summary>
-	public static void SetVector3 (string key, Vector3 value)
+	public static void SetVector3 (string key, Vector3 value, string FileName = DefaultFileName)
 	{
 		var xKey = key + ".x";
 		var yKey = key + ".y";
 		var zKey = key + ".z";
 
-		PlayerPrefsToFile.SetFloat(xKey, value.x, DefaultFileName);
-		PlayerPrefsToFile.SetFloat(yKey, value.y, DefaultFileName);
-		PlayerPrefsToFile.SetFloat(zKey, value.z, DefaultFileName);
+		PlayerPrefsToFile.SetFloat(xKey, value.x, FileName);
+		PlayerPrefsToFile.SetFloat(yKey, value.y, FileName);
+		PlayerPrefsToFile.SetFloat(zKey, value.z, FileName);
 	}
 
 	/// <summary>
@@ -570,10 +570,10 @@ public static class PlayerPrefsToFile
 
 		var value = new Quaternion
 			(
-			     PlayerPrefsToFile.GetFloat(xKey, 0, FileName),
-			     PlayerPrefsToFile.GetFloat(yKey, 0, FileName),
-			     PlayerPrefsToFile.GetFloat(zKey, 0, FileName),
-			     PlayerPrefsToFile.GetFloat(wKey, 0, FileName)
+			     PlayerPrefsToFile.GetFloat(xKey, default_value.x, FileName),
+			     PlayerPrefsToFile.GetFloat(yKey, default_value.y, FileName),
+			     PlayerPrefsToFile.GetFloat(zKey, default_value.z, FileName),
+			     PlayerPrefsToFile.GetFloat(wKey, default_value.w, FileName)
 			);
 
 		return value;
