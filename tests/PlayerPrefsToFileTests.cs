@@ -52,9 +52,11 @@ public class PlayerPrefsToFileTests : IDisposable
 	{
 		PlayerPrefsToFile.SetString("Name", "Bob");
 		PlayerPrefsToFile.SetString("Greeting", "hello world");
+		PlayerPrefsToFile.SetString("City", "Zoë's café in Köln");
 
 		Assert.Equal("Bob", PlayerPrefsToFile.GetString("Name"));
 		Assert.Equal("hello world", PlayerPrefsToFile.GetString("Greeting"));
+		Assert.Equal("Zoë's café in Köln", PlayerPrefsToFile.GetString("City"));
 	}
 
 	[Fact]

@@ -735,10 +735,14 @@ public static class PlayerPrefsToFile
 			return _string;
 
 		//Convert the given string into a byte array to iterate over
-		byte[] storage = Encoding.ASCII.GetBytes(_string);
+		byte[] storage = Encoding.UTF8.GetBytes(_string);
 
 		for(int i = 0; i < storage.Length; i++)
 		{
+			//Bytes above 127 belong to non-ASCII characters, leave them as they are
+			if(storage[i] > 127)
+				continue;
+
 			//Convert byte values to ints for processing
 			int temp = Convert.ToInt32(storage[i]);
 
@@ -771,10 +775,14 @@ public static class PlayerPrefsToFile
 			return _string;
 
 		//Convert the given string into a byte array to iterate over
-		byte[] storage = Encoding.ASCII.GetBytes(_string);
+		byte[] storage = Encoding.UTF8.GetBytes(_string);
 
 		for(int i = 0; i < storage.Length; i++)
 		{
+			//Bytes above 127 belong to non-ASCII characters, leave them as they are
+			if(storage[i] > 127)
+				continue;
+
 			//Convert byte values to ints for processing
 			int temp = Convert.ToInt32(storage[i]);
 
