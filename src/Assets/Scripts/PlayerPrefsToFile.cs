@@ -126,8 +126,7 @@ public static class PlayerPrefsToFile
 			else
 			{
 				//file exists but entry does not, just append key/value pair
-				string temp = data;
-				data = temp + System.Environment.NewLine + key + "| " + value.ToString();
+				data += System.Environment.NewLine + key + "| " + value.ToString();
 			}
 
 
@@ -237,8 +236,7 @@ public static class PlayerPrefsToFile
 			else
 			{
 				//file exists but entry does not, just append key/value pair
-				string temp = data;
-				data = temp + System.Environment.NewLine + key + "| " + value.ToString();
+				data += System.Environment.NewLine + key + "| " + value.ToString();
 			}
 
 			data = PlayerPrefsToFile.Encrypt(data);
@@ -344,8 +342,7 @@ public static class PlayerPrefsToFile
 			else
 			{
 				//file exists but entry does not, just append key/value pair
-				string temp = data;
-				data = temp + System.Environment.NewLine + key + "| " + value.ToString();
+				data += System.Environment.NewLine + key + "| " + value.ToString();
 			}
 
 			data = PlayerPrefsToFile.Encrypt(data);
@@ -459,8 +456,7 @@ public static class PlayerPrefsToFile
 			else
 			{
 				//file exists but entry does not, just append key/value pair
-				string temp = data;
-				data = temp + System.Environment.NewLine + key + "| " + value.ToString();
+				data += System.Environment.NewLine + key + "| " + value.ToString();
 			}
 
 			data = PlayerPrefsToFile.Encrypt(data);
