@@ -740,7 +740,7 @@ public static class PlayerPrefsToFile
 				continue;
 
 			//Convert byte values to ints for processing
-			int temp = Convert.ToInt32(storage[i]);
+			int temp = storage[i];
 
 			//Since we're scrambling the letters, we need to make sure we don't go outside the ASCII character set (0-127).  If we approach the upper bound
 			//we default back to 0 and increment where necessary
@@ -780,7 +780,7 @@ public static class PlayerPrefsToFile
 				continue;
 
 			//Convert byte values to ints for processing
-			int temp = Convert.ToInt32(storage[i]);
+			int temp = storage[i];
 
 			//Since we're scrambling the letters, we need to make sure we don't go outside the ASCII character set (0-127).  If we approach the lower bound
 			//we default back to 127 and decrememnt where necessary
